@@ -36,4 +36,10 @@ namespace StandInHost {
         public VirtualMachineCollection(IList<VMVirtualMachine> machines) : base(machines) {
         }
     }
+    
+    public sealed class DVDDriveCollection : ListCollection<VMDVDDrive>, IVMDVDDriveCollection {
+        
+        public DVDDriveCollection(IList<VMDVDDrive> drives) : base(drives) {
+        }
+    }
 }

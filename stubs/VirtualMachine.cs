@@ -19,6 +19,8 @@ namespace StandInHost {
         
         private readonly List<VMHardDiskConnection> hardDisks = new List<VMHardDiskConnection>();
         
+        private readonly List<VMDVDDrive> dvdDrives = new List<VMDVDDrive>();
+        
         private readonly List<VMNetworkAdapter> networkAdapters = new List<VMNetworkAdapter>();
         
         private readonly List<VMUSBDevice> usbDevices = new List<VMUSBDevice>();
@@ -29,11 +31,14 @@ namespace StandInHost {
         
         public VirtualMachine(string name) {
             this.Name = name;
+            this.DVDROMDrives = new DVDDriveCollection(this.dvdDrives);
         }
         
         public string Name { get; }
         
         public VMVMState State { get; private set; }
+        
+        public IVMDVDDriveCollection DVDROMDrives { get; }
         
         /// <summary>The channel's endpoints, host first, as StartCommunicationChannel gave them.</summary>
         public KeyValuePair<VMEndpointType, string>[] CommunicationChannel { get; private set; }
@@ -103,11 +108,13 @@ namespace StandInHost {
         }
         
         public VMDVDDrive AddDVDROMDrive(int BusNumber, int DeviceNumber) {
-            throw new NotImplementedException();
+            DVDDrive drive = new DVDDrive(BusNumber, DeviceNumber);
+            this.dvdDrives.Add(drive);
+            return drive;
         }
         
         public void RemoveDVDROMDrive(VMDVDDrive dvdDrive) {
-            throw new NotImplementedException();
+            Detach(this.dvdDrives, dvdDrive);
         }
         
         public VMNetworkAdapter AddNetworkAdapter() {

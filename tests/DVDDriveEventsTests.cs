@@ -1,0 +1,24 @@
+namespace Microsoft.VirtualPC.Interop.Tests {
+    using System.Collections.Generic;
+    using StandInHost;
+    using Xunit;
+    
+    
+    /// <summary>
+    /// A DVD drive's media events through IVMDVDDriveEvents_EventProvider.
+    /// </summary>
+    public class DVDDriveEventsTests {
+        
+        [Fact]
+        public void InsertAndEjectHandlersGetTheImagePathOnceEach() {
+            VMVirtualMachine vm = new VirtualMachine("Alpha");
+            VMDVDDrive drive = vm.AddDVDROMDrive(1, 0);
+            List<string> calls = new List<string>();
+            drive.OnMediaInsert += path => calls.Add("insert " + path);
+            drive.OnMediaEject += path => calls.Add("eject " + path);
+            drive.AttachImage("/images/setup.iso");
+            drive.ReleaseImage();
+            Assert.Equal(new[] { "insert /images/setup.iso", "eject /images/setup.iso" }, calls.ToArray());
+        }
+    }
+}
