@@ -42,4 +42,10 @@ namespace StandInHost {
         public DVDDriveCollection(IList<VMDVDDrive> drives) : base(drives) {
         }
     }
+    
+    public sealed class VirtualNetworkCollection : ListCollection<VMVirtualNetwork>, IVMVirtualNetworkCollection {
+        
+        public VirtualNetworkCollection(IList<VMVirtualNetwork> networks) : base(networks) {
+        }
+    }
 }

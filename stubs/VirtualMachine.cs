@@ -10,7 +10,8 @@ namespace StandInHost {
     /// <summary>
     /// A virtual machine of the host: a name and a state that the power operations move, lists of
     /// its disks and devices, and two separate key spaces of values. It sources
-    /// IVMVirtualMachineEvents through the library's provider.
+    /// IVMVirtualMachineEvents through the library's provider, and reports each state change to
+    /// its host application.
     /// </summary>
     public sealed class VirtualMachine : EventSource<IVMVirtualMachineEvents, IVMVirtualMachineEvents_Event>, VMVirtualMachine {
         
@@ -29,8 +30,12 @@ namespace StandInHost {
         
         private readonly Dictionary<string, object> activation = new Dictionary<string, object>();
         
-        public VirtualMachine(string name) {
+        /// <summary>Null for a machine of no host application.</summary>
+        private readonly HostApplication host;
+        
+        public VirtualMachine(string name, HostApplication host = null) {
             this.Name = name;
+            this.host = host;
             this.DVDROMDrives = new DVDDriveCollection(this.dvdDrives);
         }
         
@@ -85,6 +90,7 @@ namespace StandInHost {
         private VMTask MoveTo(VMVMState state) {
             this.State = state;
             this.Raise(sink => sink.OnStateChange(state));
+            this.host?.Raise(sink => sink.OnVMStateChange(this.Name, state));
             return new CompletedTask();
         }
         

@@ -1,4 +1,5 @@
 namespace Microsoft.VirtualPC.Interop.Tests {
+    using System;
     using System.Collections.Generic;
     using StandInHost;
     using Xunit;
@@ -14,10 +15,12 @@ namespace Microsoft.VirtualPC.Interop.Tests {
             VMVirtualMachine vm = new VirtualMachine("Alpha");
             VMDVDDrive drive = vm.AddDVDROMDrive(1, 0);
             List<string> calls = new List<string>();
-            drive.OnMediaInsert += path => calls.Add("insert " + path);
-            drive.OnMediaEject += path => calls.Add("eject " + path);
-            drive.AttachImage("/images/setup.iso");
-            drive.ReleaseImage();
+            using ((IDisposable)drive) {
+                drive.OnMediaInsert += path => calls.Add("insert " + path);
+                drive.OnMediaEject += path => calls.Add("eject " + path);
+                drive.AttachImage("/images/setup.iso");
+                drive.ReleaseImage();
+            }
             Assert.Equal(new[] { "insert /images/setup.iso", "eject /images/setup.iso" }, calls.ToArray());
         }
     }

@@ -11,11 +11,15 @@ namespace Microsoft.VirtualPC.Interop.Tests {
     /// A virtual machine's events through IVMVirtualMachineEvents_EventProvider and its sink
     /// helper, and the provider rules that every event provider shares.
     /// </summary>
-    public class VirtualMachineEventsTests {
+    public class VirtualMachineEventsTests : IDisposable {
         
         private readonly VirtualMachine host = new VirtualMachine("Alpha");
         
         private readonly List<string> calls = new List<string>();
+        
+        public void Dispose() {
+            this.host.Dispose();
+        }
         
         private void First(VMVMState state) {
             this.calls.Add("first " + state);
