@@ -30,10 +30,6 @@ namespace StandInHost {
             this.container = container;
         }
         
-        public Guid Iid {
-            get { return this.iid; }
-        }
-        
         public void Advise(object pUnkSink, out int pdwCookie) {
             lock (this.sinks) {
                 pdwCookie = ++this.lastCookie;

@@ -52,7 +52,7 @@ namespace StandInHost {
         }
         
         public void FindConnectionPoint(ref Guid riid, out IConnectionPoint ppCP) {
-            if (riid != this.connectionPoint.Iid) {
+            if (riid != typeof(TSource).GUID) {
                 throw new COMException("This object sources no such interface.", ConnectionPoint.NoConnection);
             }
             ppCP = this.connectionPoint.AsComObject();
