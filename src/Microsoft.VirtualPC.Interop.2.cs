@@ -86,7 +86,7 @@ namespace Microsoft.VirtualPC.Interop
         [DispId(1610743813)]
 		[TypeLibFunc(TypeLibFuncFlags.FRestricted | TypeLibFuncFlags.FHidden)]
 		void _GenerateThumbnail(
-			[Out, MarshalAs(UnmanagedType.LPArray, SizeParamIndex = 0, SizeConst = 3072)] 
+			[Out, MarshalAs(UnmanagedType.LPArray, SizeConst = 3072)] 
             uint[] thumbnailImage);
     }
 #pragma warning restore 1591
