@@ -18,6 +18,9 @@ namespace StandInHost {
         /// <summary>E_INVALIDARG: the object handed back is not attached to this machine.</summary>
         private const int InvalidArgument = unchecked((int)0x80070057);
         
+        /// <summary>E_UNEXPECTED: the machine is not in a state that the operation starts from.</summary>
+        private const int WrongState = unchecked((int)0x8000FFFF);
+        
         private readonly List<VMHardDiskConnection> hardDisks = new List<VMHardDiskConnection>();
         
         private readonly List<VMDVDDrive> dvdDrives = new List<VMDVDDrive>();
@@ -54,37 +57,52 @@ namespace StandInHost {
         }
         
         public VMTask Startup() {
+            this.Require(VMVMState.Off, VMVMState.Saved);
             return this.MoveTo(VMVMState.Running);
         }
         
         public VMTask Startup2(VMStartupOption startupOption) {
+            this.Require(VMVMState.Off, VMVMState.Saved);
             return this.MoveTo(VMVMState.Running);
         }
         
         public VMTask TurnOff() {
+            this.Require(VMVMState.Running, VMVMState.Paused, VMVMState.Saved);
             return this.MoveTo(VMVMState.Off);
         }
         
         public VMTask Save() {
+            this.Require(VMVMState.Running, VMVMState.Paused);
             return this.MoveTo(VMVMState.Saved);
         }
         
         /// <summary>A reset restarts the guest; the machine keeps running, so only OnReset is raised.</summary>
         public VMTask Reset() {
+            this.Require(VMVMState.Running, VMVMState.Paused);
             this.Raise(sink => sink.OnReset());
             return new CompletedTask();
         }
         
         public void DiscardSavedState() {
+            this.Require(VMVMState.Saved);
             this.MoveTo(VMVMState.Off);
         }
         
         public void Pause() {
+            this.Require(VMVMState.Running);
             this.MoveTo(VMVMState.Paused);
         }
         
         public void Resume() {
+            this.Require(VMVMState.Paused);
             this.MoveTo(VMVMState.Running);
+        }
+        
+        /// <summary>Refuses an operation that cannot start from the machine's state, which stays as it is.</summary>
+        private void Require(params VMVMState[] from) {
+            if (Array.IndexOf(from, this.State) < 0) {
+                throw new COMException("The virtual machine is " + this.State + ".", WrongState);
+            }
         }
         
         private VMTask MoveTo(VMVMState state) {

@@ -48,8 +48,8 @@ namespace Microsoft.VirtualPC.Interop.Tests {
             vm.OnStateChange += this.First;
             vm.OnStateChange += this.Second;
             vm.OnStateChange -= this.First;
-            vm.Pause();
-            Assert.Equal(new[] { "second Paused" }, this.calls.ToArray());
+            vm.Startup();
+            Assert.Equal(new[] { "second Running" }, this.calls.ToArray());
             Assert.Equal(1, this.host.AdvisedSinkCount);
         }
         
@@ -58,12 +58,12 @@ namespace Microsoft.VirtualPC.Interop.Tests {
             VMVirtualMachine vm = this.host;
             vm.OnStateChange += this.First;
             vm.OnStateChange += this.First;
-            vm.Save();
+            vm.Startup();
             vm.OnStateChange -= this.First;
-            vm.Resume();
+            vm.Pause();
             vm.OnStateChange -= this.First;
             vm.TurnOff();
-            Assert.Equal(new[] { "first Saved", "first Saved", "first Running" }, this.calls.ToArray());
+            Assert.Equal(new[] { "first Running", "first Running", "first Paused" }, this.calls.ToArray());
             Assert.Equal(0, this.host.AdvisedSinkCount);
         }
         
@@ -121,10 +121,10 @@ namespace Microsoft.VirtualPC.Interop.Tests {
             vm.OnReset += this.Additions;
             this.host.Dispose();
             Assert.Equal(0, this.host.AdvisedSinkCount);
-            vm.Reset();
-            vm.OnStateChange += this.Second;
             vm.Startup();
-            Assert.Equal(new[] { "second Running" }, this.calls.ToArray());
+            vm.OnStateChange += this.Second;
+            vm.Pause();
+            Assert.Equal(new[] { "second Paused" }, this.calls.ToArray());
         }
     }
 }
