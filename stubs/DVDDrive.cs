@@ -8,7 +8,7 @@ namespace StandInHost {
     /// <summary>
     /// A DVD drive of a virtual machine, at a bus location, holding an image or a host drive. It
     /// sources IVMDVDDriveEvents through the library's provider: attaching raises OnMediaInsert
-    /// and releasing raises OnMediaEject, each with the path or drive letter concerned.
+    /// and releasing what is held raises OnMediaEject, each with the path or drive letter concerned.
     /// </summary>
     public sealed class DVDDrive : EventSource<IVMDVDDriveEvents, IVMDVDDriveEvents_Event>, VMDVDDrive {
         
@@ -37,7 +37,9 @@ namespace StandInHost {
         public void ReleaseImage() {
             string released = this.Image;
             this.Image = null;
-            this.Raise(sink => sink.OnMediaEject(released));
+            if (released != null) {
+                this.Raise(sink => sink.OnMediaEject(released));
+            }
         }
         
         public void AttachHostDrive(string driveLetter) {
@@ -48,7 +50,9 @@ namespace StandInHost {
         public void ReleaseHostDrive() {
             string released = this.HostDrive;
             this.HostDrive = null;
-            this.Raise(sink => sink.OnMediaEject(released));
+            if (released != null) {
+                this.Raise(sink => sink.OnMediaEject(released));
+            }
         }
         
         public event IVMDVDDriveEvents_OnMediaInsertEventHandler OnMediaInsert {

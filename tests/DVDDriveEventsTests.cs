@@ -11,7 +11,7 @@ namespace Microsoft.VirtualPC.Interop.Tests {
     public class DVDDriveEventsTests {
         
         [Fact]
-        public void InsertAndEjectHandlersGetTheImagePathOnceEach() {
+        public void InsertAndEjectHandlersGetTheImagePathOnceEachAndAnEmptyDriveEjectsNothing() {
             VMVirtualMachine vm = new VirtualMachine("Alpha");
             VMDVDDrive drive = vm.AddDVDROMDrive(1, 0);
             List<string> calls = new List<string>();
@@ -20,6 +20,8 @@ namespace Microsoft.VirtualPC.Interop.Tests {
                 drive.OnMediaEject += path => calls.Add("eject " + path);
                 drive.AttachImage("/images/setup.iso");
                 drive.ReleaseImage();
+                drive.ReleaseImage();
+                drive.ReleaseHostDrive();
             }
             Assert.Equal(new[] { "insert /images/setup.iso", "eject /images/setup.iso" }, calls.ToArray());
         }
