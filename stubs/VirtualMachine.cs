@@ -76,7 +76,7 @@ namespace StandInHost {
             return this.MoveTo(VMVMState.Saved);
         }
         
-        /// <summary>A reset restarts the guest; the machine keeps running, so only OnReset is raised.</summary>
+        /// <summary>A reset restarts the guest; the machine keeps its state, so only OnReset is raised.</summary>
         public VMTask Reset() {
             this.Require(VMVMState.Running, VMVMState.Paused);
             this.Raise(sink => sink.OnReset());
