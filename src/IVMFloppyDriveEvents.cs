@@ -10,8 +10,8 @@ namespace Microsoft.VirtualPC.Interop {
     /// is the one in IVMFloppyDriveEvents_EventProvider's byte table.
     /// </summary>
     [Guid("A9ED3401-4E09-4177-86EC-A13BF9FA7D4E")]
-    [TypeLibType(((short)(4096)))]
-    [InterfaceType(((short)(2)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport()]
     public interface IVMFloppyDriveEvents {
         

@@ -13,7 +13,7 @@ namespace Microsoft.VirtualPC.Interop {
     /// the interface.
     /// </summary>
     [Guid("F7092AA1-33ED-4F78-A59F-C00ADFC2EDD7")]
-    [TypeLibType(((short)(4176)))]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     [DefaultMember("Name")]
     public interface IVMVirtualMachine {

@@ -11,7 +11,7 @@ namespace Microsoft.VirtualPC.Interop {
     /// or through foreach.
     /// </summary>
     [Guid("59F31786-2A3D-4FBF-9896-D85338CA0DA1")]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     public interface IVMVirtualMachineCollection : IEnumerable {
         
@@ -41,7 +41,7 @@ namespace Microsoft.VirtualPC.Interop {
         /// IEnumVARIANT so foreach works, and it needs the CustomMarshalers 2.0 assembly.
         /// </summary>
         [DispId(-4)]
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarsh" +
             "aler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7" +

@@ -10,8 +10,8 @@ namespace Microsoft.VirtualPC.Interop {
     /// numbers 1 to 12 must not change.
     /// </summary>
     [Guid("9D84F560-BB67-4961-BD12-A4DA780C67E4")]
-    [TypeLibType(((short)(4096)))]
-    [InterfaceType(((short)(2)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport()]
     public interface IVMVirtualMachineEvents {
         

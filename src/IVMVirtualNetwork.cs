@@ -9,16 +9,16 @@ namespace Microsoft.VirtualPC.Interop {
     /// Only the hidden ID accessor is declared here.
     /// </summary>
     [Guid("431CB7A1-2469-4563-B94E-38B987ADCA63")]
-    [TypeLibType(((short)(4176)))]
+    [TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     public interface IVMVirtualNetwork {
         
         /// <summary>
-        /// TypeLibFunc 65 marks this as hidden. The ID is returned through an out VARIANT instead
+        /// TypeLibFunc marks this as hidden. The ID is returned through an out VARIANT instead
         /// of as a return value.
         /// </summary>
         [DispId(0x60020000)]
-        [TypeLibFunc(65)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted | TypeLibFuncFlags.FHidden)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         void _ID(
             [MarshalAs(UnmanagedType.Struct)]

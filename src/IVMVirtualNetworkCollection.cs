@@ -11,7 +11,7 @@ namespace Microsoft.VirtualPC.Interop {
     /// an enumerator at DispId -4.
     /// </summary>
     [Guid("8ED680BE-4242-4B2A-A21C-1982D8B0F675")]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     public interface IVMVirtualNetworkCollection : IEnumerable {
         
@@ -36,7 +36,7 @@ namespace Microsoft.VirtualPC.Interop {
         /// The custom marshaler turns the COM IEnumVARIANT into a managed IEnumerator, so foreach
         /// works over the networks.
         /// </summary>
-        [TypeLibFunc(1)]
+        [TypeLibFunc(TypeLibFuncFlags.FRestricted)]
         [DispId(-4)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarsh" +

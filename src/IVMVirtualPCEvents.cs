@@ -10,8 +10,8 @@ namespace Microsoft.VirtualPC.Interop {
     /// Guid is the one in IVMVirtualPCEvents_EventProvider's byte table.
     /// </summary>
     [Guid("EFED1EF1-3C09-41F7-A9C2-7E29FA286C9D")]
-    [TypeLibType(((short)(4096)))]
-    [InterfaceType(((short)(2)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [ComImport()]
     public interface IVMVirtualPCEvents {
         
