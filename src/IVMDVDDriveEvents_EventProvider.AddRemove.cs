@@ -17,18 +17,18 @@ namespace Microsoft.VirtualPC.Interop {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             // Interface id of the DVD drive event source, passed to FindConnectionPoint.
             System.Guid iid = new System.Guid(new System.Byte[] {
-                (System.Byte)233, (System.Byte)216, (System.Byte)167, 
-                (System.Byte)194, (System.Byte)108, (System.Byte)231, (System.Byte)184, 
-                (System.Byte)78, (System.Byte)148, (System.Byte)247, (System.Byte)113, 
-                (System.Byte)165, (System.Byte)18, (System.Byte)45, (System.Byte)36, 
-                (System.Byte)155});
+                233, 216, 167,
+                194, 108, 231, 184,
+                78, 148, 247, 113,
+                165, 18, 45, 36,
+                155});
             // The container returns the connection point for that interface. If it has none, the
             // call throws and the fields stay unchanged.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             // The list is created only here, so after Init a non-null list always comes with a
             // non-null connection point.
             this.m_aEventSinkHelpers = new ArrayList();

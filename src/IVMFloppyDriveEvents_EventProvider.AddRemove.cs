@@ -17,16 +17,16 @@ namespace Microsoft.VirtualPC.Interop {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             // Interface id of the floppy drive event source, passed to FindConnectionPoint.
             System.Guid iid = new System.Guid(new System.Byte[] {
-                (System.Byte)1, (System.Byte)52, (System.Byte)237, (System.Byte)169, 
-                (System.Byte)9, (System.Byte)78, (System.Byte)119, (System.Byte)65, 
-                (System.Byte)134, (System.Byte)236, (System.Byte)161, (System.Byte)59, 
-                (System.Byte)249, (System.Byte)250, (System.Byte)125, (System.Byte)78});
+                1, 52, 237, 169,
+                9, 78, 119, 65,
+                134, 236, 161, 59,
+                249, 250, 125, 78});
             // Throws if the container has no such connection point.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             // The list exists exactly when the connection point does.
             this.m_aEventSinkHelpers = new ArrayList();
         }

@@ -52,7 +52,7 @@ namespace Microsoft.VirtualPC.Interop
 			// case m_ConnectionPoint stays null and the add that called Init fails without
 			// advising.
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref tmpIID, out tmpConnectionPoint);
-			this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint)tmpConnectionPoint;
+			this.m_ConnectionPoint = tmpConnectionPoint;
 			// A new list is made on each Init. A remove that emptied the list set it to null, so
 			// the list is always rebuilt here together with the connection point.
 			this.m_aEventSinkHelpers = new System.Collections.ArrayList();

@@ -17,16 +17,16 @@ namespace Microsoft.VirtualPC.Interop {
         private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
 
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp = null;
+            System.Runtime.InteropServices.ComTypes.IConnectionPoint connectionPoint = null;
             // Interface id of the Virtual PC event source, passed to FindConnectionPoint.
             System.Guid iid = new System.Guid(new System.Byte[] {
-                (System.Byte)241, (System.Byte)30, (System.Byte)237, (System.Byte)239, 
-                (System.Byte)9, (System.Byte)60, (System.Byte)247, (System.Byte)65, 
-                (System.Byte)169, (System.Byte)194, (System.Byte)126, (System.Byte)41, 
-                (System.Byte)250, (System.Byte)40, (System.Byte)108, (System.Byte)157});
+                241, 30, 237, 239,
+                9, 60, 247, 65,
+                169, 194, 126, 41,
+                250, 40, 108, 157});
             // Throws if the container offers no such connection point.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             // The list exists exactly when the connection point does.
             this.m_aEventSinkHelpers = new ArrayList();
         }
