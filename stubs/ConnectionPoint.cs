@@ -14,7 +14,7 @@ namespace StandInHost {
     public sealed class ConnectionPoint : IConnectionPoint {
         
         /// <summary>CONNECT_E_NOCONNECTION: no such connection point, or no such cookie.</summary>
-        internal const int NoConnection = unchecked((int)0x80040200);
+        public const int NoConnection = unchecked((int)0x80040200);
         
         private readonly Guid iid;
         

@@ -108,7 +108,7 @@ namespace Microsoft.VirtualPC.Interop.Tests {
             IVMDVDDriveEvents_Event events = (IVMDVDDriveEvents_Event)Activator.CreateInstance(providerType, this.host);
             IVMDVDDriveEvents_OnMediaInsertEventHandler handler = path => this.calls.Add(path);
             COMException error = Assert.Throws<COMException>(() => events.OnMediaInsert += handler);
-            Assert.Equal(unchecked((int)0x80040200), error.ErrorCode);
+            Assert.Equal(ConnectionPoint.NoConnection, error.ErrorCode);
             events.OnMediaInsert -= handler;
             ((IDisposable)events).Dispose();
         }
