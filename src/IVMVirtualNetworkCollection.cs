@@ -42,6 +42,6 @@ namespace Microsoft.VirtualPC.Interop {
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarsh" +
             "aler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7" +
             "f11d50a3a")]
-        IEnumerator GetEnumerator();
+        new IEnumerator GetEnumerator();
     }
 }
